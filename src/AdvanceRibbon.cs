@@ -67,9 +67,7 @@ namespace AdvanceRibbon
 
                     }
                 }
-                // Returns false on every path, success or failure, so callers cannot tell from the
-                // result whether anything was removed.
-                return false;
+                return true;
             }
             catch (System.Exception)
             {
